@@ -18,7 +18,7 @@ namespace DiscreteFourierTransform
 
         public double[] Shift(double[] signal) => signal.Skip(signal.Length / 2).Concat(signal).Take(signal.Length).ToArray();
 
-        public double[] iDFT(Complex[] spectrum, int[] indexes = null) => (indexes ?? spectrum.Select((_, k) => k)).Select(m => spectrum.Select((X, k) => (X * Complex.FromPolarCoordinates(1, Angle(k, m, spectrum.Length))).Real).Sum() / spectrum.Length).ToArray();
+        public double[] iDFT(Complex[] spectrum, int[] indexes = null) => (indexes ?? spectrum.Select((_, n) => n)).Select(m => spectrum.Select((X, k) => (X * Complex.FromPolarCoordinates(1, Angle(k, m, spectrum.Length))).Real).Sum() / spectrum.Length).ToArray();
 
         public double[] SignalPackRight(double[] signal) => Pack(signal, 0);
 
